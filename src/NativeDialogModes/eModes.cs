@@ -1,0 +1,9 @@
+namespace NativeDialogModes {
+	/// <summary>
+	/// Dialog display modes; the first is set to 0 and the next follows as 1.
+	/// </summary>
+	public enum eModes {
+		WEBVIEW_DIALOG_MODE = 0,
+		FAST_APP_SWITCH_SHARE_DIALOG
+	}
+}
