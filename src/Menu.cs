@@ -79,6 +79,7 @@ public class Menu : MonoBehaviour {
 	}
 
 	void Start(){
+		FB.Init (SetInit, OnHideUnity);
 		BannerView banner = new BannerView(
 			"YOUR_AD_UNIT_ID",
 			AdSize.Banner,
@@ -112,6 +113,16 @@ public class Menu : MonoBehaviour {
 
 	}
 	
+	void Update(){
+		if (_SplashImage && _SplashCount++ > 120) {
+			_PanelSplash.SetActive (false);
+			_SplashImage = false;
+		}
+		if (_InMainMenu) {
+			_Slider.transform.localPosition = Vector3.SmoothDamp (_Slider.transform.localPosition, _NextPosition, ref _Velocity, _SmoothTime);
+		}
+	}
+
 	public void StartButton(){
 		_PanelMenu.SetActive (true);
 		
