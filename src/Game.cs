@@ -78,8 +78,7 @@ public class Game : MonoBehaviour {
 	public static void ResumeSound(){
 		Object[] soundArray = GameObject.FindObjectsOfType(typeof(AudioSource));
 		foreach ( AudioSource sound in soundArray ){
-			// Play restarts each source, so sources that were not paused also start playing.
-			sound.Play();
+			sound.UnPause();
 		}
 	}
 

@@ -15,6 +15,7 @@ public class Menu : MonoBehaviour {
 	private GameObject _PanelLanguage;
 	private GameObject _PanelSplash;
 	private GameObject _Slider;
+	private BannerView _Banner;
 
 	private bool _InMainMenu;
 	private int _SplashCount;
@@ -80,14 +81,14 @@ public class Menu : MonoBehaviour {
 
 	void Start(){
 		FB.Init (SetInit, OnHideUnity);
-		BannerView banner = new BannerView(
+		_Banner = new BannerView(
 			"YOUR_AD_UNIT_ID",
 			AdSize.Banner,
 			AdPosition.Top);
 		AdRequest request = new AdRequest.Builder().AddTestDevice("TEST_DEVICE_ID_1").AddTestDevice("TEST_DEVICE_ID_2").Build();
 
 		// Load the banner with the request.
-		banner.LoadAd(request);
+		_Banner.LoadAd(request);
 
 		_Slider = GameObject.FindWithTag ("LevelSlider");
 		_PanelMenu = GameObject.FindWithTag ("PanelMenu");
@@ -113,6 +114,10 @@ public class Menu : MonoBehaviour {
 
 	}
 	
+	void OnDestroy(){
+		_Banner.Destroy ();
+	}
+
 	void Update(){
 		if (_SplashImage && _SplashCount++ > 120) {
 			_PanelSplash.SetActive (false);

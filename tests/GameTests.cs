@@ -122,6 +122,7 @@ public class GameTests {
 			Environment.SetEnvironmentVariable ("FB_USER_ID", "1234");
 			Load ("Menu");
 			Assert.Contains ("Logged in. ID: 1234", log.ToString ());
+			Assert.Contains ("Ad banner YOUR_AD_UNIT_ID destroyed", log.ToString ());
 			Assert.DoesNotContain ("Already logged in", log.ToString ());
 			Load ("Menu");
 			Assert.Contains ("Already logged in", log.ToString ());

@@ -1,4 +1,5 @@
-// Stand-in for Google Mobile Ads: it shows no ad; LoadAd writes one line with what it was asked.
+// Stand-in for Google Mobile Ads: it shows no ad; LoadAd writes one line with what it was asked,
+// and Destroy one line with the banner it lets go.
 using System;
 using System.Collections.Generic;
 
@@ -58,6 +59,10 @@ namespace GoogleMobileAds.Api {
 
 		public void LoadAd(AdRequest request){
 			Console.WriteLine ("Ad banner " + _AdUnitId + ", " + _AdSize + ", " + _Position + ", test devices: " + request);
+		}
+
+		public void Destroy(){
+			Console.WriteLine ("Ad banner " + _AdUnitId + " destroyed");
 		}
 	}
 }

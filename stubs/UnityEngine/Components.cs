@@ -11,13 +11,24 @@ namespace UnityEngine {
 
 		public AudioClip clip;
 		public bool isPlaying { get; private set; }
+		private bool _Paused;
 
 		public void Play(){
 			isPlaying = true;
+			_Paused = false;
 		}
 
 		public void Pause(){
+			_Paused |= isPlaying;
 			isPlaying = false;
+		}
+
+		/// <summary>
+		/// Plays on only a source that Pause stopped.
+		/// </summary>
+		public void UnPause(){
+			isPlaying |= _Paused;
+			_Paused = false;
 		}
 
 		public void PlayOneShot(AudioClip clip){

@@ -38,8 +38,8 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// Loads the level that Application.LoadLevel asked for, if any: clears the scene, builds the
-		/// new one and runs its first frame.
+		/// Loads the level that Application.LoadLevel asked for, if any: calls OnDestroy on the started
+		/// behaviours, clears the scene, builds the new one and runs its first frame.
 		/// </summary>
 		public static void LoadAsked(){
 			string level = _Loading;
@@ -47,6 +47,9 @@ namespace UnityEngine {
 				return;
 			}
 			_Loading = null;
+			foreach (MonoBehaviour b in Live (true)) {
+				Call (b, "OnDestroy", null);
+			}
 			Objects.Clear ();
 			Application.loadedLevelName = level;
 			BuildScene (level);
