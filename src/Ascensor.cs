@@ -93,9 +93,9 @@ public class Ascensor : MonoBehaviour {
 				audio.Play();
 			}
 
-			float Inicio = _Elevator.transform.position.y + (_Speed * Time.deltaTime);
+			float Destino = _Elevator.transform.position.y + (_Speed * Time.deltaTime);
 
-			Vector3 Posicio = new Vector3 (_Elevator.transform.position.x, Inicio, _Elevator.transform.position.z);
+			Vector3 Posicio = new Vector3 (_Elevator.transform.position.x, Destino, _Elevator.transform.position.z);
 			
 			_Elevator.rigidbody.MovePosition(Posicio);
 
